@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/****************** This class used in main scene ******************/
+
+
+
+public class MainButtons : MonoBehaviour {
+    
+
+	// Use this for initialization
+    void Start()
+    {
+       
+    }
+	
+	// Update is called once per frame
+    void Update()
+    {
+	
+	}
+    public void Btn_Play()
+    {
+      
+    
+    }
+    
+}

@@ -210,9 +210,7 @@ public class Rotation : MonoBehaviour
 	     }
 	////for getting the best angle for touch cordinates
 	void OnDrag( Vector2  touch  ){
-		 // angle2 is taken from p1, which still holds the previous call's touch. The new touch is
-		 // stored in p1 only at the end.
-		 angle2=GetAngleOfLineBetweenTwoPoints(new Vector2(stx+steeringRect.width/2,Screen.height-sty-steeringRect.height/2),p1);
+		 angle2=GetAngleOfLineBetweenTwoPoints(new Vector2(stx+steeringRect.width/2,Screen.height-sty-steeringRect.height/2),touch);
 		// The clamp runs before this call's delta is added, so total can briefly pass ±270. OnGUI
 		// clamps it again before drawing.
 		if(total>270)

@@ -233,7 +233,7 @@ namespace UnityEngine
         /// <summary>The behaviours active in the scene now; one removed or turned off meanwhile is skipped.</summary>
         static IEnumerable<MonoBehaviour> Live()
         {
-            foreach (MonoBehaviour b in GameObject.scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+            foreach (MonoBehaviour b in GameObject.scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
                 if (!b.gameObject.removed && b.gameObject.activeInHierarchy) yield return b;
         }
     }

@@ -220,22 +220,22 @@ public class Rotation : MonoBehaviour
 			total=-270;
 			
 		// Casting to int drops movement smaller than a degree, down to no change at all.
-		int rad1=(int)(angle1);
-		int rad2=(int)(angle2);
-			if(rad1!=rad2)
+		int deg1=(int)angle1;
+		int deg2=(int)angle2;
+			if(deg1!=deg2)
 			{
 				// A delta is applied only when both angles lie on the same side of the x axis.
 				// Moves across 0 or across the ±180 wrap of atan2 are skipped, avoiding a jump of
-				// nearly 360 degrees. For example, rad1 -10 and rad2 -20 add 10 to total.
-				if(rad1<0 && rad2<0)
+				// nearly 360 degrees. For example, deg1 -10 and deg2 -20 add 10 to total.
+				if(deg1<0 && deg2<0)
 				{
-					total = total + Mathf.Abs(rad2)-Mathf.Abs(rad1);
+					total = total + Mathf.Abs(deg2)-Mathf.Abs(deg1);
 					carScript.steer=total/carScript.divider;
 					
 				}
-				if(rad1>0 && rad2>0)
+				if(deg1>0 && deg2>0)
 				{
-					total = total + Mathf.Abs(rad1)-Mathf.Abs(rad2);
+					total = total + Mathf.Abs(deg1)-Mathf.Abs(deg2);
 					carScript.steer=total/carScript.divider;
 				}
 				

@@ -14,8 +14,7 @@ public class PathShow : MonoBehaviour {
             {
                 if (AllPaths[i] != transform)
                 {
-                    int j = i-1;
-                    Gizmos.DrawLine(AllPaths[j].position, AllPaths[i].position);
+                    Gizmos.DrawLine(AllPaths[i-1].position, AllPaths[i].position);
                 }
             }
         }

@@ -63,7 +63,6 @@ public class Rotation : MonoBehaviour
 		if(!isPaused)			
         {
 			////this function is only for pc////
-            int tcount = Input.touchCount;
             // TOUCH CORDINATES
             if (Platform == (int)RuntimePlatform.OSXEditor || Platform == (int)RuntimePlatform.WindowsEditor)
             {
@@ -113,7 +112,7 @@ public class Rotation : MonoBehaviour
             else // android touch funcationlity
             {
                 // With no touches the wheel is released, so it springs back to centre.
-                if (tcount == 0)
+                if (Input.touchCount == 0)
                 {
                     OnUp();
                 }

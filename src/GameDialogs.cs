@@ -66,7 +66,7 @@ public class GameDialogs : MonoBehaviour
         // only if it is lower.
         int levelCash = (Application.loadedLevel-2) * 1000;
         if (playerCash < levelCash) {
-            PlayerPrefs.SetInt("Cash", (Application.loadedLevel-2) * 1000);
+            PlayerPrefs.SetInt("Cash", levelCash);
         }
      
         

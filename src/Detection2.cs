@@ -36,7 +36,7 @@ public  GameObject personstand2;
     public int lifeCount;
     bool isCollided;
     public AudioClip failSound;
-    bool b = false;
+    bool bonusPaid = false;
     public Texture r;
 
 	
@@ -52,7 +52,7 @@ public  GameObject personstand2;
         
 
         levels = Application.loadedLevel;
-	 	b = false ;
+	 	bonusPaid = false ;
     }
 	// Update is called once per frame
 	void Update () {
@@ -206,13 +206,13 @@ public  GameObject personstand2;
             
 
            GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
-           // Because b is set true once cash is added, the 100 bonus is paid at most once while
+           // Because bonusPaid is set once cash is added, the 100 bonus is paid at most once while
            // this scene is loaded.
-           if (!b)
+           if (!bonusPaid)
            {
                PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
                tmCash.text = PlayerPrefs.GetInt("myCash") + " $";
-               b = true;
+               bonusPaid = true;
            }
         }
         else if (Application.loadedLevel == 4)
@@ -224,11 +224,11 @@ public  GameObject personstand2;
                         
 
             GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
-            if (!b)
+            if (!bonusPaid)
             {
                 PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
                 tmCash.text = PlayerPrefs.GetInt("myCash") + " $";
-                b = true;
+                bonusPaid = true;
             }
         }
         else if (Application.loadedLevel == 5)
@@ -240,11 +240,11 @@ public  GameObject personstand2;
             
 
             GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
-            if (!b)
+            if (!bonusPaid)
             {
                 PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
                 tmCash.text = PlayerPrefs.GetInt("myCash") + " $";
-                b = true;
+                bonusPaid = true;
             }
         }
         else if (Application.loadedLevel == 7 || Application.loadedLevel == 10)
@@ -259,11 +259,11 @@ public  GameObject personstand2;
             
 
             GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
-            if (!b)
+            if (!bonusPaid)
             {
                 PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
                 tmCash.text = PlayerPrefs.GetInt("myCash") + " $";
-                b = true;
+                bonusPaid = true;
             }
         }
         else if (Application.loadedLevel == 8 || Application.loadedLevel == 12)
@@ -275,11 +275,11 @@ public  GameObject personstand2;
             
 
             GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
-            if (!b)
+            if (!bonusPaid)
             {
                 PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
                 tmCash.text = PlayerPrefs.GetInt("myCash") + " $";
-                b = true;
+                bonusPaid = true;
             }
         }
         else if (Application.loadedLevel == 9 || Application.loadedLevel == 11)
@@ -292,11 +292,11 @@ public  GameObject personstand2;
             GameObject.FindWithTag("girl").animation.Play("walkboy");
             yield return new WaitForSeconds(1f);
              GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
-            if (!b)
+            if (!bonusPaid)
             {
                 PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
                 tmCash.text = PlayerPrefs.GetInt("myCash") + " $";
-                b = true;
+                bonusPaid = true;
             }
 
         }

@@ -51,20 +51,20 @@ public class Rotation : MonoBehaviour
 		///height coorection by 30 pixel///
 		steeringRect2=new Rect(0,sty-30,Utils.getX(texture_steering.width-10),Utils.getY(texture_steering.height+40));
 
-        Platform = (int)Application.platform;
+        Platform = Application.platform;
 	}
 	/**MINIMA and MAXIMA for stearing condition.After this steering wheel automatically stops at the end (270/-270). 
 	 * IMPOTANT:These Minima and Maxima effect other factors like speed {dont touch}**/
 	// Update is called once per frame
 	
-    int Platform;
+    RuntimePlatform Platform;
 	void Update()
     {
 		if(!isPaused)			
         {
 			////this function is only for pc////
             // TOUCH CORDINATES
-            if (Platform == (int)RuntimePlatform.OSXEditor || Platform == (int)RuntimePlatform.WindowsEditor)
+            if (Platform == RuntimePlatform.OSXEditor || Platform == RuntimePlatform.WindowsEditor)
             {
                 if (Input.GetAxis("Horizontal") > 0)
                 {

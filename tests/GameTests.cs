@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of shared/JOBS.md, played as the start plays it.</summary>
-public class JobTests : Play
+/// <summary>One test for each thing the game does, played as the start plays it.</summary>
+public class GameTests : Play
 {
     [Fact]
     public void MainMenuPlayLoadsTheNextScene()

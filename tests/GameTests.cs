@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test for each thing the game does, played as the start plays it.</summary>
+/// <summary>One test for each thing the game does, played as example/ plays it.</summary>
 public class GameTests : Play
 {
     [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 // The engine's state is static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test plays a scene freshly built by the example's scene builder, as the start does.</summary>
+/// <summary>Each test plays a scene freshly built by the example's scene builder, as example/ does.</summary>
 public abstract class Play
 {
     protected readonly StringWriter log = new StringWriter();
